@@ -1,4 +1,3 @@
-using TORTEZA.RequestReplyBase;
 
 namespace TORTEZA.SysMessagingItems
 {

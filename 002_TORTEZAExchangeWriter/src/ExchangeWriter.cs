@@ -69,7 +69,7 @@ namespace TORTEZA.ExchangeWriter
                   
                        // addItem may fill objItmInfo by ref, and that info is what gets passed to
                        // the success or failure event.
-                       if ( m_redemptionMethods.addItem(p_objFolder, p_objParams.objGenericMsgItem, ref objItmInfo))
+                       if ( m_redemptionMethods.addItem(m_redemptionMethods.getFolder(p_objFolder), p_objParams.objGenericMsgItem, ref objItmInfo))
                        {
                             f_blnReturn = true;
                             RaiseOnExportSuccess(objItmInfo); 

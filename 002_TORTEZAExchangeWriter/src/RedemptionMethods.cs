@@ -923,7 +923,7 @@ namespace TORTEZA.ExchangeWriter
 					if ((journalItem.ExpiryTime != DateTime.MinValue) && (journalItem.ExpiryTime != DateTime.MaxValue)) p_rdoJournalItem.ExpiryTime = journalItem.ExpiryTime;
 					if ((journalItem.FlagDueBy != DateTime.MinValue) && (journalItem.FlagDueBy != DateTime.MaxValue)) p_rdoJournalItem.FlagDueBy = journalItem.FlagDueBy;
 					p_rdoJournalItem.FlagIcon = journalItem.FlagIcon;
-					journalItem.FlagRequest = journalItem.FlagRequest;
+					p_rdoJournalItem.FlagRequest = journalItem.FlagRequest;
 					p_rdoJournalItem.FlagStatus = journalItem.FlagStatus;
 					p_rdoJournalItem.HidePaperClip = journalItem.HidePaperClip;
 					if (!string.IsNullOrEmpty(journalItem.HTMLBody)) p_rdoJournalItem.HTMLBody = journalItem.HTMLBody;
@@ -1017,7 +1017,7 @@ namespace TORTEZA.ExchangeWriter
 					if ((noteItem.ExpiryTime != DateTime.MaxValue) && (noteItem.ExpiryTime != DateTime.MinValue)) p_rdoNoteItem.ExpiryTime = noteItem.ExpiryTime;
 					if ((noteItem.FlagDueBy != DateTime.MinValue) && (noteItem.FlagDueBy != DateTime.MaxValue)) p_rdoNoteItem.FlagDueBy = noteItem.FlagDueBy;
 					p_rdoNoteItem.FlagIcon = noteItem.FlagIcon;
-					noteItem.FlagRequest = noteItem.FlagRequest;
+					p_rdoNoteItem.FlagRequest = noteItem.FlagRequest;
 					p_rdoNoteItem.FlagStatus = noteItem.FlagStatus;
 					p_rdoNoteItem.Height = noteItem.Height;
 					p_rdoNoteItem.HidePaperClip = noteItem.HidePaperClip;
@@ -1225,7 +1225,7 @@ namespace TORTEZA.ExchangeWriter
 					if ((taskItem.FlagDueBy != DateTime.MinValue) && (taskItem.FlagDueBy != DateTime.MaxValue))
 						p_rdoTaskItem.FlagDueBy = taskItem.FlagDueBy;
 					p_rdoTaskItem.FlagIcon = taskItem.FlagIcon;
-					taskItem.FlagRequest = taskItem.FlagRequest;
+					p_rdoTaskItem.FlagRequest = taskItem.FlagRequest;
 					p_rdoTaskItem.FlagStatus = taskItem.FlagStatus;
 					p_rdoTaskItem.HidePaperClip = taskItem.HidePaperClip;
 					if (!string.IsNullOrEmpty(taskItem.HTMLBody) && !bodyadded)
@@ -1768,7 +1768,7 @@ namespace TORTEZA.ExchangeWriter
 					if ((mailItem.ExpiryTime != DateTime.MaxValue) && (mailItem.ExpiryTime != DateTime.MinValue)) p_rdoMailItem.ExpiryTime = mailItem.ExpiryTime;
 					if ((mailItem.FlagDueBy != DateTime.MinValue) && (mailItem.FlagDueBy != DateTime.MaxValue)) p_rdoMailItem.FlagDueBy = mailItem.FlagDueBy;
 					p_rdoMailItem.FlagIcon = mailItem.FlagIcon;
-					mailItem.FlagRequest = mailItem.FlagRequest;
+					p_rdoMailItem.FlagRequest = mailItem.FlagRequest;
 					p_rdoMailItem.FlagStatus = mailItem.FlagStatus;
 					p_rdoMailItem.HidePaperClip = mailItem.HidePaperClip;
 					if ((mailItem.Importance >= 0) && (mailItem.Importance <= 2)) p_rdoMailItem.Importance = mailItem.Importance;
