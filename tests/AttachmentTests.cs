@@ -44,6 +44,7 @@ namespace TORTEZA.ExchangeWriter.Tests
             Assert.Contains("Attachment0.Hidden=True", lines);
             Assert.Contains("Attachment0.0x3712001E=logo@1", lines);
             Assert.Equal(m_bytes, Stored(lines, "Attachment0.File"));
+            Assert.DoesNotContain(lines, p_line => p_line.StartsWith("Attachment1."));
         }
 
         [Fact]

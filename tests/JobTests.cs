@@ -86,6 +86,8 @@ namespace TORTEZA.ExchangeWriter.Tests
                 new[] { "FullName=Ada Lovelace", "Email1Address=ada@example.com", "MessageClass=IPM.Contact" } };
             yield return new object[] { new TaskItem { Subject = "Review", PercentComplete = 50, DueDate = new DateTime(2026, 12, 31) }, ItemType.tTask,
                 new[] { "PercentComplete=50", "DueDate=2026-12-31 00:00:00.000", "MessageClass=IPM.Task" } };
+            yield return new object[] { new TaskItem { Subject = "Water plants", IsRecurring = true, RecurrenceState = "0430043000000B20" }, ItemType.tTask,
+                new[] { "http://schemas.microsoft.com/mapi/id/{00062003-0000-0000-C000-000000000046}/81160102=0430043000000B20" } };
             yield return new object[] { new JournalItem { Subject = "Call", Type = "Phone call", Duration = 30 }, ItemType.tJournal,
                 new[] { "Type=Phone call", "Duration=30", "MessageClass=IPM.Activity" } };
             yield return new object[] { new NoteItem { Body = "Buy milk\nand bread", Color = 3 }, ItemType.tMail,

@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.Text;
+using System.Threading;
 using TORTEZA.SysMessagingItems;
 using TORTEZA.Writer;
 using TORTEZA.Writer.IMailboxWriter;
@@ -27,12 +29,30 @@ namespace TORTEZA.ExchangeWriter.Tests
         }
 
         [Fact]
-        public void CreateInstanceWithoutParamsOrTempPathGivesNull()
+        public void CreateInstanceWithoutParamsOrTempPathThrowsExchangeExceptions()
         {
             var factory = new ExchangeFactory();
 
-            Assert.Null(factory.CreateInstance(null));
-            Assert.Null(factory.CreateInstance(new CreateMailboxWriterParams { tempPath = "", userInfo = NewUser() }));
+            Assert.Equal("ExchangeExceptions", Assert.ThrowsAny<Exception>(() => factory.CreateInstance(null)).GetType().Name);
+            Assert.Equal("ExchangeExceptions", Assert.ThrowsAny<Exception>(() => factory.CreateInstance(new CreateMailboxWriterParams { tempPath = "", userInfo = NewUser() })).GetType().Name);
+        }
+
+        [Fact]
+        public void ADistributionListIsSavedUnderAnyCultureWithoutItsUnsetDates()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("ar-SA");
+            try
+            {
+                string[] lines = AddItem(new DistListItem { DLName = "Team" });
+
+                Assert.Contains("DLName=Team", lines);
+                Assert.DoesNotContain(lines, p_line => p_line.StartsWith("SentOn="));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -15,8 +15,9 @@ namespace TORTEZA.ExchangeWriter
         public static Logger.ExceptionLogger m_objLogFile;
 
         /// <summary>
-        /// A writer is returned even when logon fails or any step throws, so a non-null result does
-        /// not mean it is logged on.
+        /// A writer is returned even when a step reports failure without throwing, so a non-null
+        /// result does not mean it is logged on. A step that throws is logged and reaches the
+        /// caller as ExchangeExceptions.
         /// </summary>
         public override TORTEZA.Writer.IMailboxWriter.IMailboxWriter CreateInstance(TORTEZA.Writer.SysWriterCommon.CreateMailboxWriterParams p_objCreateParam)
         {
@@ -25,8 +26,8 @@ namespace TORTEZA.ExchangeWriter
             ExchangeWriter   objMailboxWriter = null  ;
             try
             {
-                // These throws land in the generic catch below, so they are only logged and the
-                // method returns the null writer.
+                // These throws land in the generic catch below, which logs them and throws
+                // ExchangeExceptions.
                 if (p_objCreateParam == null)
                     throw new Exception("CreateMailboxWriterParams is null");
                 if (string.IsNullOrEmpty( p_objCreateParam.tempPath))
@@ -52,6 +53,7 @@ namespace TORTEZA.ExchangeWriter
                                     var objADexOperations = new ADOperations();
                                     if (objADexOperations.AddUser(objCreateExchUsrAndMailboxInfo, out objAddedDirEntry))
                                     {
+                                        using (objAddedDirEntry)
                                         if (objAddedDirEntry != null)
                                         {
                                             bool blMailboxCreated = false;
@@ -102,6 +104,7 @@ namespace TORTEZA.ExchangeWriter
             {
                 m_objLogFile.LogError("ExchangeFactory", "CreateInstance", ex.Message);
                 m_objLogFile.LogError("ExchangeFactory", "CreateInstance", ex.StackTrace);
+                throw new Constants.ExchangeExceptions();
             }
 
             return objMailboxWriter;

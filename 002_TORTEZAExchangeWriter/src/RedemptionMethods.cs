@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text;
 using Logger;
 using System.Collections;
+using System.Globalization;
 using System.IO;
 using TORTEZA.Writer;
 using System.DirectoryServices;
@@ -192,7 +193,7 @@ namespace TORTEZA.ExchangeWriter
 			//AD path object
 			string ADDomainPath = null;
 			string strADUserName = f_exchUserCred.SamAccountName;
-                        if (strADUserName.Contains("@"))
+                        if (strADUserName != null && strADUserName.Contains("@"))
                         {
                                       strADUserName = strADUserName.Substring(0, strADUserName.IndexOf("@"));
                         }
@@ -207,7 +208,7 @@ namespace TORTEZA.ExchangeWriter
 			string ExchAutoUrl = "https://";
 			ExchAutoUrl = ExchAutoUrl + adPath + "/ews/Exchange.asmx";
 
-			DirectoryEntry RootDSE; DirectorySearcher ds; SearchResult r; DirectoryEntry user;
+			DirectoryEntry RootDSE = null; DirectorySearcher ds = null; SearchResult r; DirectoryEntry user = null;
 			try
 			{
 				//next create a DirectoryEntry that points to the LDAP://rootDSE and
@@ -222,6 +223,7 @@ namespace TORTEZA.ExchangeWriter
 					if (! String.IsNullOrEmpty(ADDomainPath))
 					{
 						//create the DirectoryEntry with LDAP path
+						RootDSE.Dispose();
 						RootDSE = new DirectoryEntry("LDAP://" + ADDomainPath);
 						//After creating LDAP connection to current domain
 						//Create and initiate DirectorySearch object
@@ -304,18 +306,33 @@ namespace TORTEZA.ExchangeWriter
 				m_objLogFile.LogError("RedemptionMethods", "getExchServerName", e.Message);
 				m_objLogFile.LogError("RedemptionMethods", "getExchServerName", e.StackTrace);
 			}
+			finally
+			{
+				if (user != null) user.Dispose();
+				if (ds != null) ds.Dispose();
+				if (RootDSE != null) RootDSE.Dispose();
+			}
 			if (returnValue == null)
 			{
 				try
 				{
 					string adPathUser = "LDAP://" + adPath;
 					
-					DirectoryEntry RootDSE2 = new DirectoryEntry(adPathUser, UserName, Password);
-					DirectorySearcher Domain2 = new DirectorySearcher("(&(mailnickname=*)(objectCategory=person))");
-					Domain2.SearchRoot = RootDSE2;
-					Domain2.SearchScope = SearchScope.Subtree;
+					// The same search for the user's home server, through the given directory
+					// server and bound as the admin.
+					string filterUserName = strADUserName.Replace("\\", "\\5c").Replace("*", "\\2a").Replace("(", "\\28").Replace(")", "\\29").Replace("\0", "\\00");
+					using (DirectoryEntry RootDSE2 = new DirectoryEntry(adPathUser, UserName, Password))
+					using (DirectorySearcher Domain2 = new DirectorySearcher("(&(mailnickname=*)(objectCategory=person)(sAMAccountName=" + filterUserName + "))"))
+					{
+						Domain2.SearchRoot = RootDSE2;
+						Domain2.SearchScope = SearchScope.Subtree;
 
-					returnValue = Domain2.SearchRoot.Name;
+						// A user that is not found makes FindOne return null, and the catch
+						// below leaves the result null.
+						returnValue = Domain2.FindOne().Properties[Constants.General.MS_EXCHANGE_HOME_SERVER_NAME][0].ToString();
+						if (returnValue.ToUpper().LastIndexOf("CN=") > 0)
+							returnValue = returnValue.Substring(returnValue.ToUpper().LastIndexOf("CN=")).ToUpper().Replace("CN=", "");
+					}
 					
 				}
 				catch (Exception e)
@@ -703,11 +720,10 @@ namespace TORTEZA.ExchangeWriter
 						p_rdoContactItem.ReceivedOnBehalfOfName = contactItem.ReceivedOnBehalfOfName;
 						if ((contactItem.ReceivedTime != DateTime.MinValue) && (contactItem.ReceivedTime != DateTime.MaxValue)) p_rdoContactItem.ReceivedTime = contactItem.ReceivedTime;
 						p_rdoContactItem.RecipientReassignmentProhibited = contactItem.RecipientReassignmentProhibited;
-						// ReferredBy and the reminder fields are copied only for contacts with a
-						// reminder set.
+						p_rdoContactItem.ReferredBy = contactItem.ReferredBy;
+						// The reminder fields are copied only for contacts with a reminder set.
 						if (contactItem.ReminderSet)
 						{
-							p_rdoContactItem.ReferredBy = contactItem.ReferredBy;
 							p_rdoContactItem.ReminderOverrideDefault = contactItem.ReminderOverrideDefault;
 							p_rdoContactItem.ReminderPlaySound = contactItem.ReminderPlaySound;
 							p_rdoContactItem.ReminderSet = contactItem.ReminderSet;
@@ -802,18 +818,18 @@ namespace TORTEZA.ExchangeWriter
 					if (distListItem.CheckSum > 0) p_rdoDistListItem.CheckSum = distListItem.CheckSum;
 					if (!string.IsNullOrEmpty(distListItem.Companies)) p_rdoDistListItem.Companies = distListItem.Companies;
 					if (!string.IsNullOrEmpty(distListItem.ConversationTopic)) p_rdoDistListItem.ConversationTopic = distListItem.ConversationTopic;
-					// A date equal to this value, parsed with the current culture, is treated as
-					// unset for distribution lists. MinValue and MaxValue are copied as they are.
-					if ((distListItem.DeferredDeliveryTime != DateTime.Parse("1/1/4500 12:00:00 AM")))
+					// A date equal to this value is treated as unset for distribution lists, as
+					// MinValue and MaxValue are.
+					if ((distListItem.DeferredDeliveryTime != DateTime.Parse("1/1/4500 12:00:00 AM", CultureInfo.InvariantCulture)) && (distListItem.DeferredDeliveryTime != DateTime.MinValue) && (distListItem.DeferredDeliveryTime != DateTime.MaxValue))
 						p_rdoDistListItem.DeferredDeliveryTime = distListItem.DeferredDeliveryTime;
 					if (distListItem.DeleteAfterSubmit)
 						p_rdoDistListItem.DeleteAfterSubmit = distListItem.DeleteAfterSubmit;
 					if (!string.IsNullOrEmpty(distListItem.DLName)) p_rdoDistListItem.DLName = distListItem.DLName;
 					if (distListItem.DownloadPictures)
 						p_rdoDistListItem.DownloadPictures = distListItem.DownloadPictures;
-					if ((distListItem.ExpiryTime != DateTime.Parse("1/1/4500 12:00:00 AM")))
+					if ((distListItem.ExpiryTime != DateTime.Parse("1/1/4500 12:00:00 AM", CultureInfo.InvariantCulture)) && (distListItem.ExpiryTime != DateTime.MinValue) && (distListItem.ExpiryTime != DateTime.MaxValue))
 						p_rdoDistListItem.ExpiryTime = distListItem.ExpiryTime;
-					if ((distListItem.FlagDueBy != DateTime.Parse("1/1/4500 12:00:00 AM")))
+					if ((distListItem.FlagDueBy != DateTime.Parse("1/1/4500 12:00:00 AM", CultureInfo.InvariantCulture)) && (distListItem.FlagDueBy != DateTime.MinValue) && (distListItem.FlagDueBy != DateTime.MaxValue))
 						p_rdoDistListItem.FlagDueBy = distListItem.FlagDueBy;
 					// FlagIcon is copied only in the range 1 to 6.
 					if ((distListItem.FlagIcon > 0) && (distListItem.FlagIcon <= 6))
@@ -837,7 +853,7 @@ namespace TORTEZA.ExchangeWriter
 						p_rdoDistListItem.ReadReceiptRequested = distListItem.ReadReceiptRequested;
 					if (!string.IsNullOrEmpty(distListItem.ReceivedByName)) p_rdoDistListItem.ReceivedByName = distListItem.ReceivedByName;
 					if (!string.IsNullOrEmpty(distListItem.ReceivedOnBehalfOfName)) p_rdoDistListItem.ReceivedOnBehalfOfName = distListItem.ReceivedOnBehalfOfName;
-					if ((distListItem.ReceivedTime != DateTime.Parse("1/1/4500 12:00:00 AM")))
+					if ((distListItem.ReceivedTime != DateTime.Parse("1/1/4500 12:00:00 AM", CultureInfo.InvariantCulture)) && (distListItem.ReceivedTime != DateTime.MinValue) && (distListItem.ReceivedTime != DateTime.MaxValue))
 						p_rdoDistListItem.ReceivedTime = distListItem.ReceivedTime;
 					if (!string.IsNullOrEmpty(distListItem.RTFBody)) p_rdoDistListItem.RTFBody = distListItem.RTFBody;
 					if (!string.IsNullOrEmpty(distListItem.SenderEmailAddress)) p_rdoDistListItem.SenderEmailAddress = distListItem.SenderEmailAddress;
@@ -847,7 +863,7 @@ namespace TORTEZA.ExchangeWriter
 					if ((distListItem.Sensitivity >= 0) && (distListItem.Sensitivity < 4)) p_rdoDistListItem.Sensitivity = distListItem.Sensitivity;
 					// Always marked as sent.
 					p_rdoDistListItem.Sent = true;
-					if ((distListItem.SentOn != DateTime.Parse("1/1/4500 12:00:00 AM")))
+					if ((distListItem.SentOn != DateTime.Parse("1/1/4500 12:00:00 AM", CultureInfo.InvariantCulture)) && (distListItem.SentOn != DateTime.MinValue) && (distListItem.SentOn != DateTime.MaxValue))
 						p_rdoDistListItem.SentOn = distListItem.SentOn;
 					if (!string.IsNullOrEmpty(distListItem.SentOnBehalfOfEmailAddress)) p_rdoDistListItem.SentOnBehalfOfEmailAddress = distListItem.SentOnBehalfOfEmailAddress;
 					if (!string.IsNullOrEmpty(distListItem.SentOnBehalfOfEmailType)) p_rdoDistListItem.SentOnBehalfOfEmailType = distListItem.SentOnBehalfOfEmailType;
@@ -1118,11 +1134,13 @@ namespace TORTEZA.ExchangeWriter
 								p_rdoAppointmentItem.ReminderMinutesBeforeStart = appointmentItem.ReminderMinutesBeforeStart;
 								p_rdoAppointmentItem.ReminderSet = appointmentItem.ReminderSet;
 								p_rdoAppointmentItem.ReminderSoundFile = appointmentItem.ReminderSoundFile;
-								if ((appointmentItem.ReminderTime != DateTime.MinValue) && (appointmentItem.ReminderTime != DateTime.MaxValue)) p_rdoAppointmentItem.ReminderMinutesBeforeStart = appointmentItem.ReminderMinutesBeforeStart;
+								if ((appointmentItem.ReminderTime != DateTime.MinValue) && (appointmentItem.ReminderTime != DateTime.MaxValue)) p_rdoAppointmentItem.ReminderTime = appointmentItem.ReminderTime;
 							}
 						}
 						catch (Exception e)
 						{
+							m_objLogFile.LogError("RedemptionMethods", className, e.Message);
+							m_objLogFile.LogError("RedemptionMethods", className, e.StackTrace);
 						}
 						if ((appointmentItem.ReplyTime != DateTime.MinValue) && (appointmentItem.ReplyTime != DateTime.MaxValue)) p_rdoAppointmentItem.ReplyTime = appointmentItem.ReplyTime;
 						p_rdoAppointmentItem.RequiredAttendees = appointmentItem.RequiredAttendees;
@@ -1282,7 +1300,7 @@ namespace TORTEZA.ExchangeWriter
 							{
 								try
 								{
-									if (!string.IsNullOrEmpty(taskItem.RecurrenceState)) p_rdoTaskItem.set_Fields("http://schemas.microsoft.com/mapi/id/{00062002-0000-0000-C000-000000000046}/82160102", taskItem.RecurrenceState);
+									if (!string.IsNullOrEmpty(taskItem.RecurrenceState)) p_rdoTaskItem.set_Fields("http://schemas.microsoft.com/mapi/id/{00062003-0000-0000-C000-000000000046}/81160102", taskItem.RecurrenceState);
 								}
 								catch (Exception setFieldEx)
 								{
@@ -1852,8 +1870,8 @@ namespace TORTEZA.ExchangeWriter
 										{
 											if (!string.IsNullOrEmpty(attachment.FileName)) strfilename = attachment.FileName;
 											// A hidden attachment is added by value with its
-											// content id and Hidden flag. Errors here are ignored.
-											// It then goes on through the branches below as well.
+											// content id and Hidden flag, and only there. Errors
+											// here are ignored.
 											if (attachment.Hidden)
 											{
 												try
@@ -1868,7 +1886,7 @@ namespace TORTEZA.ExchangeWriter
 												}
 
 											}
-											if (attachment.IsOLEObject)
+											else if (attachment.IsOLEObject)
 											{
 												p_rdoMailItem.Attachments.Add(attachment.AsArray, attachment.Type, attachment.Position, attachment.FileName);
 											}
