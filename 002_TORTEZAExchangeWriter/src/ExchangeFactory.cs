@@ -53,7 +53,6 @@ namespace TORTEZA.ExchangeWriter
                                     var objADexOperations = new ADOperations();
                                     if (objADexOperations.AddUser(objCreateExchUsrAndMailboxInfo, out objAddedDirEntry))
                                     {
-                                        using (objAddedDirEntry)
                                         if (objAddedDirEntry != null)
                                         {
                                             bool blMailboxCreated = false;

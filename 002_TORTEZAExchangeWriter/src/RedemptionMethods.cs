@@ -208,7 +208,7 @@ namespace TORTEZA.ExchangeWriter
 			string ExchAutoUrl = "https://";
 			ExchAutoUrl = ExchAutoUrl + adPath + "/ews/Exchange.asmx";
 
-			DirectoryEntry RootDSE = null; DirectorySearcher ds = null; SearchResult r; DirectoryEntry user = null;
+			DirectoryEntry RootDSE; DirectorySearcher ds; SearchResult r; DirectoryEntry user;
 			try
 			{
 				//next create a DirectoryEntry that points to the LDAP://rootDSE and
@@ -223,7 +223,6 @@ namespace TORTEZA.ExchangeWriter
 					if (! String.IsNullOrEmpty(ADDomainPath))
 					{
 						//create the DirectoryEntry with LDAP path
-						RootDSE.Dispose();
 						RootDSE = new DirectoryEntry("LDAP://" + ADDomainPath);
 						//After creating LDAP connection to current domain
 						//Create and initiate DirectorySearch object
@@ -306,12 +305,6 @@ namespace TORTEZA.ExchangeWriter
 				m_objLogFile.LogError("RedemptionMethods", "getExchServerName", e.Message);
 				m_objLogFile.LogError("RedemptionMethods", "getExchServerName", e.StackTrace);
 			}
-			finally
-			{
-				if (user != null) user.Dispose();
-				if (ds != null) ds.Dispose();
-				if (RootDSE != null) RootDSE.Dispose();
-			}
 			if (returnValue == null)
 			{
 				try
@@ -321,18 +314,16 @@ namespace TORTEZA.ExchangeWriter
 					// The same search for the user's home server, through the given directory
 					// server and bound as the admin.
 					string filterUserName = strADUserName.Replace("\\", "\\5c").Replace("*", "\\2a").Replace("(", "\\28").Replace(")", "\\29").Replace("\0", "\\00");
-					using (DirectoryEntry RootDSE2 = new DirectoryEntry(adPathUser, UserName, Password))
-					using (DirectorySearcher Domain2 = new DirectorySearcher("(&(mailnickname=*)(objectCategory=person)(sAMAccountName=" + filterUserName + "))"))
-					{
-						Domain2.SearchRoot = RootDSE2;
-						Domain2.SearchScope = SearchScope.Subtree;
+					DirectoryEntry RootDSE2 = new DirectoryEntry(adPathUser, UserName, Password);
+					DirectorySearcher Domain2 = new DirectorySearcher("(&(mailnickname=*)(objectCategory=person)(sAMAccountName=" + filterUserName + "))");
+					Domain2.SearchRoot = RootDSE2;
+					Domain2.SearchScope = SearchScope.Subtree;
 
-						// A user that is not found makes FindOne return null, and the catch
-						// below leaves the result null.
-						returnValue = Domain2.FindOne().Properties[Constants.General.MS_EXCHANGE_HOME_SERVER_NAME][0].ToString();
-						if (returnValue.ToUpper().LastIndexOf("CN=") > 0)
-							returnValue = returnValue.Substring(returnValue.ToUpper().LastIndexOf("CN=")).ToUpper().Replace("CN=", "");
-					}
+					// A user that is not found makes FindOne return null, and the catch below
+					// leaves the result null.
+					returnValue = Domain2.FindOne().Properties[Constants.General.MS_EXCHANGE_HOME_SERVER_NAME][0].ToString();
+					if (returnValue.ToUpper().LastIndexOf("CN=") > 0)
+						returnValue = returnValue.Substring(returnValue.ToUpper().LastIndexOf("CN=")).ToUpper().Replace("CN=", "");
 					
 				}
 				catch (Exception e)
