@@ -208,6 +208,11 @@ namespace TORTEZA.ExchangeWriter
 			string ExchAutoUrl = "https://";
 			ExchAutoUrl = ExchAutoUrl + adPath + "/ews/Exchange.asmx";
 
+			// Escapes LDAP filter metacharacters as \hh, for both searches below. The backslash
+			// must be replaced first, otherwise the backslashes added by the later replacements
+			// would be escaped again. Example: "a*b" becomes "a\2ab".
+			string filterUserName = strADUserName?.Replace("\\", "\\5c").Replace("*", "\\2a").Replace("(", "\\28").Replace(")", "\\29").Replace("\0", "\\00");
+
 			DirectoryEntry RootDSE; DirectorySearcher ds; SearchResult r; DirectoryEntry user;
 			try
 			{
@@ -228,10 +233,6 @@ namespace TORTEZA.ExchangeWriter
 						//Create and initiate DirectorySearch object
 						if (RootDSE != null)
 						{
-							// Escapes LDAP filter metacharacters as \hh. The backslash must be
-							// replaced first, otherwise the backslashes added by the later
-							// replacements would be escaped again. Example: "a*b" becomes "a\2ab".
-							string filterUserName = strADUserName.Replace("\\", "\\5c").Replace("*", "\\2a").Replace("(", "\\28").Replace(")", "\\29").Replace("\0", "\\00");
 							ds = new DirectorySearcher(RootDSE, "(&(objectClass=USER)" + "(sAMAccountName=" + filterUserName + "))");
 
 							try
@@ -313,7 +314,6 @@ namespace TORTEZA.ExchangeWriter
 					
 					// The same search for the user's home server, through the given directory
 					// server and bound as the admin.
-					string filterUserName = strADUserName.Replace("\\", "\\5c").Replace("*", "\\2a").Replace("(", "\\28").Replace(")", "\\29").Replace("\0", "\\00");
 					DirectoryEntry RootDSE2 = new DirectoryEntry(adPathUser, UserName, Password);
 					DirectorySearcher Domain2 = new DirectorySearcher("(&(mailnickname=*)(objectCategory=person)(sAMAccountName=" + filterUserName + "))");
 					Domain2.SearchRoot = RootDSE2;
