@@ -76,7 +76,7 @@ namespace TORTEZA.ExchangeWriter
 								// really works. If the read throws, a fresh session replaces this
 								// one and logs on to the hosted mailbox with UseROH set. returnVal
 								// keeps the LoggedOn value read before the probe.
-								string pppp = this.m_rdoSession.ExchangeMailboxServerName;
+								string strMailboxServerName = this.m_rdoSession.ExchangeMailboxServerName;
 							}
 							catch (Exception ex)
 							{
@@ -144,7 +144,7 @@ namespace TORTEZA.ExchangeWriter
 						{
 							 // Same probe as in the other overload. A throw here switches to a
 							 // hosted logon with UseROH set.
-							 string pppp=this.m_rdoSession.ExchangeMailboxServerName;
+							 string strMailboxServerName = this.m_rdoSession.ExchangeMailboxServerName;
 							 m_objLogFile.LogError("RedemptionMethods", "LogonExchangeMailboxdone:", "");
 						}
 						catch (Exception ex)
@@ -314,14 +314,14 @@ namespace TORTEZA.ExchangeWriter
 					
 					// The same search for the user's home server, through the given directory
 					// server and bound as the admin.
-					DirectoryEntry RootDSE2 = new DirectoryEntry(adPathUser, UserName, Password);
-					DirectorySearcher Domain2 = new DirectorySearcher("(&(mailnickname=*)(objectCategory=person)(sAMAccountName=" + filterUserName + "))");
-					Domain2.SearchRoot = RootDSE2;
-					Domain2.SearchScope = SearchScope.Subtree;
+					DirectoryEntry adServerEntry = new DirectoryEntry(adPathUser, UserName, Password);
+					DirectorySearcher userSearcher = new DirectorySearcher("(&(mailnickname=*)(objectCategory=person)(sAMAccountName=" + filterUserName + "))");
+					userSearcher.SearchRoot = adServerEntry;
+					userSearcher.SearchScope = SearchScope.Subtree;
 
 					// A user that is not found makes FindOne return null, and the catch below
 					// leaves the result null.
-					returnValue = Domain2.FindOne().Properties[Constants.General.MS_EXCHANGE_HOME_SERVER_NAME][0].ToString();
+					returnValue = userSearcher.FindOne().Properties[Constants.General.MS_EXCHANGE_HOME_SERVER_NAME][0].ToString();
 					if (returnValue.ToUpper().LastIndexOf("CN=") > 0)
 						returnValue = returnValue.Substring(returnValue.ToUpper().LastIndexOf("CN=")).ToUpper().Replace("CN=", "");
 					
@@ -1357,12 +1357,12 @@ namespace TORTEZA.ExchangeWriter
 					Redemption.RDORecurrencePattern rdoRecurrencePattern = null;
 					rdoRecurrencePattern = f_rdoAppointmentItem.GetRecurrencePattern();
 					TORTEZA.SysMessagingItems.Recurrence recurrencePattern = f_sysAppointmentItem.RecurrenceObject;
-					string[] hourys;
-					string MonthWeekday;
+					string[] weekDayNumbers;
+					string instanceDayPair;
 					int dayinstancecount;
 					string[] splitweekday;
 					string week_day;
-					string[] daynames;
+					string[] instanceDayPairs;
 					Redemption.RDOAppointmentItem newRecurrence;
 					switch (f_sysAppointmentItem.RecurrenceObject.RecurrencePattern)
 					{
@@ -1440,9 +1440,9 @@ namespace TORTEZA.ExchangeWriter
 								// WeekDays is a ";"-separated list of day numbers, 0 for Sunday to
 								// 6 for Saturday. Each number ORs its bit into the mask, so
 								// "1;3;5" gives 2|8|32 = 42. Unknown entries are ignored.
-								hourys = recurrencePattern.WeeklyRecurrence.WeekDays.Split(';');
+								weekDayNumbers = recurrencePattern.WeeklyRecurrence.WeekDays.Split(';');
 								string specifyweekday = string.Empty;
-								foreach (string day in hourys)
+								foreach (string day in weekDayNumbers)
 								{
 									switch (day)
 									{
@@ -1510,12 +1510,12 @@ namespace TORTEZA.ExchangeWriter
 											// for example "2.1;4.3". Only the first pair is
 											// applied here: instance 2, Monday bit 2.
 											week_day = recurrencePattern.MonthlyRecurrence.Week_Day;
-											daynames = week_day.Split(';');
+											instanceDayPairs = week_day.Split(';');
 											rdoRecurrencePattern.DayOfWeekMask = 0;
-											if (daynames.Length > 0)
+											if (instanceDayPairs.Length > 0)
 											{
-												MonthWeekday = daynames[0];
-												splitweekday = MonthWeekday.Split('.');
+												instanceDayPair = instanceDayPairs[0];
+												splitweekday = instanceDayPair.Split('.');
 												// A pair without "." makes the index below throw.
 												// The catch logs the error, and the rest of this
 												// pattern stays as set so far.
