@@ -572,7 +572,7 @@ namespace TORTEZA.ExchangeWriter
 		/// <returns>true/false</returns>
 		private bool saveContactItem(Redemption.RDOFolder p_rdoDestFolder, Redemption.RDOContactItem p_rdoContactItem, TORTEZA.SysMessagingItems.GenericMessageItem p_messageItem, ref TORTEZA.Writer.ItemInfo p_itemInfo, bool p_saveItem)
 		{
-			string className = "saveContactItem";
+			string methodName = "saveContactItem";
 			TORTEZA.SysMessagingItems.ContactItem contactItem = null;
 			bool returnVal = false;
 			try
@@ -756,8 +756,8 @@ namespace TORTEZA.ExchangeWriter
 					}
 					catch (Exception e)
 					{
-						m_objLogFile.LogError("RedemptionMethods", className, e.Message);
-						m_objLogFile.LogError("RedemptionMethods", className, e.StackTrace);
+						m_objLogFile.LogError("RedemptionMethods", methodName, e.Message);
+						m_objLogFile.LogError("RedemptionMethods", methodName, e.StackTrace);
 					}
 					// Save sits outside the inner try, so a copy error does not stop the save. An
 					// exception from Save goes to the outer catch and returns false with ErrorMsg
@@ -769,8 +769,8 @@ namespace TORTEZA.ExchangeWriter
 			catch (Exception e)
 			{
 				p_itemInfo.ErrorMsg = e.Message;
-				m_objLogFile.LogError("RedemptionMethods", className, e.Message);
-				m_objLogFile.LogError("RedemptionMethods", className, e.StackTrace);
+				m_objLogFile.LogError("RedemptionMethods", methodName, e.Message);
+				m_objLogFile.LogError("RedemptionMethods", methodName, e.StackTrace);
 				return false;
 			}
 			finally
@@ -992,7 +992,7 @@ namespace TORTEZA.ExchangeWriter
 		/// <returns>true/false</returns>
 		private bool SaveNoteItem(Redemption.RDOFolder p_rdoFolder, Redemption.RDONoteItem p_rdoNoteItem, TORTEZA.SysMessagingItems.GenericMessageItem p_messageItem, ref TORTEZA.Writer.ItemInfo p_itemInfo, bool p_saveItem)
 		{
-			string className = "SaveNoteItem";
+			string methodName = "SaveNoteItem";
 			TORTEZA.SysMessagingItems.NoteItem noteItem = null;
 			bool returnVal = false;
 			try
@@ -1011,8 +1011,8 @@ namespace TORTEZA.ExchangeWriter
 					}
 					catch (Exception e)
 					{
-						m_objLogFile.LogError("RedemptionMethods", className, e.Message);
-						m_objLogFile.LogError("RedemptionMethods", className, e.StackTrace);
+						m_objLogFile.LogError("RedemptionMethods", methodName, e.Message);
+						m_objLogFile.LogError("RedemptionMethods", methodName, e.StackTrace);
 					}
 					p_rdoNoteItem.CC = noteItem.CC;
 					p_rdoNoteItem.Color = (Redemption.rdoNoteColor)noteItem.Color;
@@ -1060,8 +1060,8 @@ namespace TORTEZA.ExchangeWriter
 			catch (Exception e)
 			{
 				p_itemInfo.ErrorMsg = e.Message;
-				m_objLogFile.LogError("RedemptionMethods", className, e.Message);
-				m_objLogFile.LogError("RedemptionMethods", className, e.StackTrace);
+				m_objLogFile.LogError("RedemptionMethods", methodName, e.Message);
+				m_objLogFile.LogError("RedemptionMethods", methodName, e.StackTrace);
 			}
 			finally
 			{ noteItem = null; p_rdoNoteItem = null; }
@@ -1076,7 +1076,7 @@ namespace TORTEZA.ExchangeWriter
 		/// <returns>true/false</returns>
 		private bool SaveAppointmentItem(Redemption.RDOFolder p_rdoDestFolder, Redemption.RDOAppointmentItem p_rdoAppointmentItem, TORTEZA.SysMessagingItems.GenericMessageItem p_messageItem, ref TORTEZA.Writer.ItemInfo p_itemInfo, bool p_saveItem)
 		{
-			string className = "SaveAppointmnetItem";
+			string methodName = "SaveAppointmnetItem";
 			TORTEZA.SysMessagingItems.AppointmentItem appointmentItem;
 			bool returnVal = false;
 			try
@@ -1100,8 +1100,8 @@ namespace TORTEZA.ExchangeWriter
 						}
 						catch (Exception e)
 						{
-							m_objLogFile.LogError("RedemptionMethods", className, e.Message);
-							m_objLogFile.LogError("RedemptionMethods", className, e.StackTrace);
+							m_objLogFile.LogError("RedemptionMethods", methodName, e.Message);
+							m_objLogFile.LogError("RedemptionMethods", methodName, e.StackTrace);
 						}
 						p_rdoAppointmentItem.CC = appointmentItem.CC;
 						p_rdoAppointmentItem.Companies = appointmentItem.Companies;
@@ -1130,8 +1130,8 @@ namespace TORTEZA.ExchangeWriter
 						}
 						catch (Exception e)
 						{
-							m_objLogFile.LogError("RedemptionMethods", className, e.Message);
-							m_objLogFile.LogError("RedemptionMethods", className, e.StackTrace);
+							m_objLogFile.LogError("RedemptionMethods", methodName, e.Message);
+							m_objLogFile.LogError("RedemptionMethods", methodName, e.StackTrace);
 						}
 						if ((appointmentItem.ReplyTime != DateTime.MinValue) && (appointmentItem.ReplyTime != DateTime.MaxValue)) p_rdoAppointmentItem.ReplyTime = appointmentItem.ReplyTime;
 						p_rdoAppointmentItem.RequiredAttendees = appointmentItem.RequiredAttendees;
@@ -1173,8 +1173,8 @@ namespace TORTEZA.ExchangeWriter
 			catch (Exception e)
 			{
 				p_itemInfo.ErrorMsg = e.Message;
-				m_objLogFile.LogError("RedemptionMethods", className, e.Message);
-				m_objLogFile.LogError("RedemptionMethods", className, e.StackTrace);
+				m_objLogFile.LogError("RedemptionMethods", methodName, e.Message);
+				m_objLogFile.LogError("RedemptionMethods", methodName, e.StackTrace);
 			}
 
 			return returnVal;
@@ -1188,7 +1188,7 @@ namespace TORTEZA.ExchangeWriter
 		/// <returns>true/false</returns>
 		private bool SaveTaskItem(Redemption.RDOFolder p_rdoFolder, Redemption.RDOTaskItem p_rdoTaskItem, TORTEZA.SysMessagingItems.GenericMessageItem p_messageItem, ref TORTEZA.Writer.ItemInfo p_itemInfo, bool p_saveItem)
 		{
-			string className = "SaveTaskItem";
+			string methodName = "SaveTaskItem";
 			TORTEZA.SysMessagingItems.TaskItem taskItem = null;
 			bool returnVal = false;
 			bool bodyadded = false;
@@ -1216,8 +1216,8 @@ namespace TORTEZA.ExchangeWriter
 					}
 					catch (Exception e)
 					{
-						m_objLogFile.LogError("RedemptionMethods", className, e.Message);
-						m_objLogFile.LogError("RedemptionMethods", className, e.StackTrace);
+						m_objLogFile.LogError("RedemptionMethods", methodName, e.Message);
+						m_objLogFile.LogError("RedemptionMethods", methodName, e.StackTrace);
 					}
 
 					p_rdoTaskItem.CC = taskItem.CC;
@@ -1295,8 +1295,8 @@ namespace TORTEZA.ExchangeWriter
 								}
 								catch (Exception setFieldEx)
 								{
-									m_objLogFile.LogError("RedemptionMethods", className, setFieldEx.Message);
-									m_objLogFile.LogError("RedemptionMethods", className, setFieldEx.StackTrace);
+									m_objLogFile.LogError("RedemptionMethods", methodName, setFieldEx.Message);
+									m_objLogFile.LogError("RedemptionMethods", methodName, setFieldEx.StackTrace);
 								}
 							}
 						}
@@ -1308,8 +1308,8 @@ namespace TORTEZA.ExchangeWriter
 			catch (Exception e)
 			{
 				p_itemInfo.ErrorMsg = e.Message;
-				m_objLogFile.LogError("RedemptionMethods", className, e.Message);
-				m_objLogFile.LogError("RedemptionMethods", className, e.StackTrace);
+				m_objLogFile.LogError("RedemptionMethods", methodName, e.Message);
+				m_objLogFile.LogError("RedemptionMethods", methodName, e.StackTrace);
 			}
 			return returnVal;
 		}
@@ -1718,7 +1718,7 @@ namespace TORTEZA.ExchangeWriter
 		/// <returns>true/false</returns>
 		private bool SaveMailItem(Redemption.RDOFolder p_rdoFolder, Redemption.RDOMail p_rdoMailItem, TORTEZA.SysMessagingItems.GenericMessageItem p_messageItem, ref TORTEZA.Writer.ItemInfo p_itemInfo, bool p_saveItem)
 		{
-			string className = "SaveMailItem";
+			string methodName = "SaveMailItem";
 			TORTEZA.SysMessagingItems.Mail mailItem = null;
 			bool returnVal = false;
 			try
@@ -1764,8 +1764,8 @@ namespace TORTEZA.ExchangeWriter
 					}
 					catch (Exception e)
 					{
-						m_objLogFile.LogError("RedemptionMethods", className, e.Message);
-						m_objLogFile.LogError("RedemptionMethods", className, e.StackTrace);
+						m_objLogFile.LogError("RedemptionMethods", methodName, e.Message);
+						m_objLogFile.LogError("RedemptionMethods", methodName, e.StackTrace);
 					}
 					p_rdoMailItem.BCC = mailItem.BCC;
 					p_rdoMailItem.CC = mailItem.CC;
@@ -1812,8 +1812,8 @@ namespace TORTEZA.ExchangeWriter
 			catch (Exception e)
 			{
 				p_itemInfo.ErrorMsg = e.Message;
-				m_objLogFile.LogError("RedemptionMethods", className, e.Message);
-				m_objLogFile.LogError("RedemptionMethods", className, e.StackTrace);
+				m_objLogFile.LogError("RedemptionMethods", methodName, e.Message);
+				m_objLogFile.LogError("RedemptionMethods", methodName, e.StackTrace);
 			}
 			finally
 			{ mailItem = null; p_rdoMailItem = null; }
@@ -2068,15 +2068,15 @@ namespace TORTEZA.ExchangeWriter
 		/// </summary>
 		internal void Release()
 		{
-			string className = "Release";
+			string methodName = "Release";
 			try
 			{
 				if (null != m_rdoSession && m_rdoSession.LoggedOn) m_rdoSession.Logoff();
 			}
 			catch (Exception e)
 			{
-				m_objLogFile.LogError("RedemptionMethods", className, e.Message);
-				m_objLogFile.LogError("RedemptionMethods", className, e.StackTrace);
+				m_objLogFile.LogError("RedemptionMethods", methodName, e.Message);
+				m_objLogFile.LogError("RedemptionMethods", methodName, e.StackTrace);
 			}
 		}
 
