@@ -205,8 +205,6 @@ namespace TORTEZA.ExchangeWriter
 			string Password = f_exchUserCred.UserAdmin.Password;
 
 			string adPath = f_exchUserCred.ExchangeActDirIP;
-			string ExchAutoUrl = "https://";
-			ExchAutoUrl = ExchAutoUrl + adPath + "/ews/Exchange.asmx";
 
 			// Escapes LDAP filter metacharacters as \hh, for both searches below. The backslash
 			// must be replaced first, otherwise the backslashes added by the later replacements
@@ -786,7 +784,6 @@ namespace TORTEZA.ExchangeWriter
 		private bool SaveDistListItem(Redemption.RDOFolder p_rdoFolder, Redemption.RDODistListItem p_rdoDistListItem, TORTEZA.SysMessagingItems.GenericMessageItem p_messageItem, ref TORTEZA.Writer.ItemInfo p_itemInfo, bool p_saveItem)
 		{
 			TORTEZA.SysMessagingItems.DistListItem distListItem = null;
-			Redemption.RDOFolder tempfolder = null;
 			bool returnVal = false;
 			try
 			{
@@ -1354,8 +1351,7 @@ namespace TORTEZA.ExchangeWriter
 				}
 				else
 				{
-					Redemption.RDORecurrencePattern rdoRecurrencePattern = null;
-					rdoRecurrencePattern = f_rdoAppointmentItem.GetRecurrencePattern();
+					Redemption.RDORecurrencePattern rdoRecurrencePattern = f_rdoAppointmentItem.GetRecurrencePattern();
 					TORTEZA.SysMessagingItems.Recurrence recurrencePattern = f_sysAppointmentItem.RecurrenceObject;
 					string[] weekDayNumbers;
 					string instanceDayPair;
@@ -1441,7 +1437,6 @@ namespace TORTEZA.ExchangeWriter
 								// 6 for Saturday. Each number ORs its bit into the mask, so
 								// "1;3;5" gives 2|8|32 = 42. Unknown entries are ignored.
 								weekDayNumbers = recurrencePattern.WeeklyRecurrence.WeekDays.Split(';');
-								string specifyweekday = string.Empty;
 								foreach (string day in weekDayNumbers)
 								{
 									switch (day)
@@ -1477,7 +1472,7 @@ namespace TORTEZA.ExchangeWriter
 								if (recurrencePattern.MonthlyRecurrence.RecSubType == TORTEZA.SysMessagingItems.RecSubType.Day)
 								{
 									rdoRecurrencePattern.RecurrenceType = Redemption.rdoRecurrenceType.olRecursMonthly;
-									rdoRecurrencePattern.DayOfMonth = Convert.ToInt32(recurrencePattern.MonthlyRecurrence.DayOfMonth);
+									rdoRecurrencePattern.DayOfMonth = recurrencePattern.MonthlyRecurrence.DayOfMonth;
 									rdoRecurrencePattern.Interval = recurrencePattern.MonthlyRecurrence.Interval;
 									rdoRecurrencePattern.Occurrences = recurrencePattern.MonthlyRecurrence.Occurrence;
 									if ((recurrencePattern.RecurrenceStartDate != DateTime.MinValue) && (recurrencePattern.RecurrenceStartDate != DateTime.MaxValue))
@@ -1504,8 +1499,6 @@ namespace TORTEZA.ExchangeWriter
 									{
 										try
 										{
-											dayinstancecount = 1;
-											splitweekday = null;
 											// Week_Day holds ";"-separated "instance.day" pairs,
 											// for example "2.1;4.3". Only the first pair is
 											// applied here: instance 2, Monday bit 2.
@@ -1566,9 +1559,6 @@ namespace TORTEZA.ExchangeWriter
 											{
 												rdoRecurrencePattern.NoEndDate = true;
 											}
-
-
-											f_sysAppointmentItem.RecurrenceObject = recurrencePattern;
 
 											// The applied pair is removed and the remainder
 											// written back into the source item. For "2.1;4.3",
@@ -1658,7 +1648,7 @@ namespace TORTEZA.ExchangeWriter
 											dayinstancecount = 5;
 											break;
 									}
-									rdoRecurrencePattern.Instance = Convert.ToInt32(dayinstancecount);
+									rdoRecurrencePattern.Instance = dayinstancecount;
 									switch (recurrencePattern.YearlyRecurrence.WeekDaysEnum)
 									{
 										case TORTEZA.SysMessagingItems.WeekDays.MON:
@@ -1802,7 +1792,7 @@ namespace TORTEZA.ExchangeWriter
 						p_rdoMailItem.SentOn = mailItem.SentOn;
 					p_rdoMailItem.MessageClass = "IPM.Note";
 					p_rdoMailItem.To = mailItem.To;
-					addAttachment(p_rdoFolder, p_rdoMailItem as Redemption.RDOMail, mailItem);
+					addAttachment(p_rdoFolder, p_rdoMailItem, mailItem);
 					// Sent is set after attachments and before Save.
 					p_rdoMailItem.Sent = true;
 					if (p_saveItem) p_rdoMailItem.Save();
@@ -1840,8 +1830,7 @@ namespace TORTEZA.ExchangeWriter
 					{
 						if (null != p_genericMessageItem.Attachments && p_genericMessageItem.Attachments.Count > 0)
 						{
-							string stringPath = String.Empty;
-							stringPath = this.m_tempPath;
+							string stringPath = this.m_tempPath;
 							stringPath += Path.DirectorySeparatorChar + "Attach";
 							if (!Directory.Exists(stringPath))
 							{
@@ -1855,7 +1844,7 @@ namespace TORTEZA.ExchangeWriter
 									string strFilePath = String.Empty;
 									String strfilename = "Untitled";
 									int counter = 1;
-									TORTEZA.SysMessagingItems.Attachment attachment = (TORTEZA.SysMessagingItems.Attachment)p_genericMessageItem.Attachments[i];
+									TORTEZA.SysMessagingItems.Attachment attachment = p_genericMessageItem.Attachments[i];
 									{
 										if (null != attachment)
 										{
@@ -1890,31 +1879,31 @@ namespace TORTEZA.ExchangeWriter
 														rdoEmbeddedAttachmentItem = p_rdoFolder.Items.Add(Redemption.rdoItemType.olMailItem);
 														// Embedded items are filled with p_saveItem false.
 														// They are saved once below, before being attached.
-														if (null != rdoEmbeddedAttachmentItem) SaveMailItem(p_rdoFolder, rdoEmbeddedAttachmentItem, attachment.EmbeddedMessage as TORTEZA.SysMessagingItems.GenericMessageItem, ref itemInfo, false);
+														if (null != rdoEmbeddedAttachmentItem) SaveMailItem(p_rdoFolder, rdoEmbeddedAttachmentItem, attachment.EmbeddedMessage, ref itemInfo, false);
 														break;
 													case "TORTEZA.SYSMESSAGINGITEMS.APPOINTMENTITEM":
 														rdoEmbeddedAttachmentItem = p_rdoFolder.Items.Add(Redemption.rdoItemType.olAppointmentItem);
-														if (null != rdoEmbeddedAttachmentItem) SaveAppointmentItem(p_rdoFolder, (Redemption.RDOAppointmentItem)rdoEmbeddedAttachmentItem, attachment.EmbeddedMessage as TORTEZA.SysMessagingItems.GenericMessageItem, ref itemInfo, false);
+														if (null != rdoEmbeddedAttachmentItem) SaveAppointmentItem(p_rdoFolder, (Redemption.RDOAppointmentItem)rdoEmbeddedAttachmentItem, attachment.EmbeddedMessage, ref itemInfo, false);
 														break;
 													case "TORTEZA.SYSMESSAGINGITEMS.CONTACTITEM":
 														rdoEmbeddedAttachmentItem = p_rdoFolder.Items.Add(Redemption.rdoItemType.olContactItem);
-														if (null != rdoEmbeddedAttachmentItem) saveContactItem(p_rdoFolder, (Redemption.RDOContactItem)rdoEmbeddedAttachmentItem, attachment.EmbeddedMessage as TORTEZA.SysMessagingItems.GenericMessageItem, ref itemInfo, false);
+														if (null != rdoEmbeddedAttachmentItem) saveContactItem(p_rdoFolder, (Redemption.RDOContactItem)rdoEmbeddedAttachmentItem, attachment.EmbeddedMessage, ref itemInfo, false);
 														break;
 													case "TORTEZA.SYSMESSAGINGITEMS.TASKITEM":
 														rdoEmbeddedAttachmentItem = p_rdoFolder.Items.Add(Redemption.rdoItemType.olTaskItem);
-														if (null != rdoEmbeddedAttachmentItem) SaveTaskItem(p_rdoFolder, (Redemption.RDOTaskItem)rdoEmbeddedAttachmentItem, attachment.EmbeddedMessage as TORTEZA.SysMessagingItems.GenericMessageItem, ref itemInfo, false);
+														if (null != rdoEmbeddedAttachmentItem) SaveTaskItem(p_rdoFolder, (Redemption.RDOTaskItem)rdoEmbeddedAttachmentItem, attachment.EmbeddedMessage, ref itemInfo, false);
 														break;
 													case "TORTEZA.SYSMESSAGINGITEMS.JOURNALITEM":
 														rdoEmbeddedAttachmentItem = p_rdoFolder.Items.Add(Redemption.rdoItemType.olJournalItem);
-														if (null != rdoEmbeddedAttachmentItem) SaveJournalItem(p_rdoFolder, (Redemption.RDOJournalItem)rdoEmbeddedAttachmentItem, attachment.EmbeddedMessage as TORTEZA.SysMessagingItems.GenericMessageItem, ref itemInfo, false);
+														if (null != rdoEmbeddedAttachmentItem) SaveJournalItem(p_rdoFolder, (Redemption.RDOJournalItem)rdoEmbeddedAttachmentItem, attachment.EmbeddedMessage, ref itemInfo, false);
 														break;
 													case "TORTEZA.SYSMESSAGINGITEMS.NOTEITEM":
 														rdoEmbeddedAttachmentItem = p_rdoFolder.Items.Add(Redemption.rdoItemType.olNoteItem);
-														if (null != rdoEmbeddedAttachmentItem) SaveNoteItem(p_rdoFolder, (Redemption.RDONoteItem)rdoEmbeddedAttachmentItem, attachment.EmbeddedMessage as TORTEZA.SysMessagingItems.GenericMessageItem, ref itemInfo, false);
+														if (null != rdoEmbeddedAttachmentItem) SaveNoteItem(p_rdoFolder, (Redemption.RDONoteItem)rdoEmbeddedAttachmentItem, attachment.EmbeddedMessage, ref itemInfo, false);
 														break;
 													case "TORTEZA.SYSMESSAGINGITEMS.DISTLISTITEM":
 														rdoEmbeddedAttachmentItem = p_rdoFolder.Items.Add(Redemption.rdoItemType.olDistributionListItem);
-														if (null != rdoEmbeddedAttachmentItem) SaveDistListItem(p_rdoFolder, (Redemption.RDODistListItem)rdoEmbeddedAttachmentItem, attachment.EmbeddedMessage as TORTEZA.SysMessagingItems.GenericMessageItem, ref itemInfo, false);
+														if (null != rdoEmbeddedAttachmentItem) SaveDistListItem(p_rdoFolder, (Redemption.RDODistListItem)rdoEmbeddedAttachmentItem, attachment.EmbeddedMessage, ref itemInfo, false);
 														break;
 												}
 
